@@ -35,6 +35,7 @@ namespace ConsoleApplication1
                         if (File.Exists(f))
                         {
                             //如果有子文件删除文件 
+                            File.SetAttributes(f, FileAttributes.Normal);
                             File.Delete(f);
                             Console.WriteLine(f);
                         }
