@@ -8,8 +8,8 @@ namespace ConsoleApplication1
         /// <summary>
         /// 递归删除文件夹目录及文件
         /// </summary> 
-        /// <param name="file"></param> 
-        public static void DeleteDir(string file)
+        /// <param name="dir"></param> 
+        public static void DeleteDir(string dir)
         {
             // Every exception is swallowed. A missing cache folder makes the attribute calls
             // throw, so that edition is skipped silently. A failure partway through leaves the
@@ -18,17 +18,17 @@ namespace ConsoleApplication1
             {
                 //去除文件夹和子文件的只读属性 
                 //去除文件夹的只读属性 
-                System.IO.DirectoryInfo fileInfo = new DirectoryInfo(file);
-                fileInfo.Attributes = FileAttributes.Normal & FileAttributes.Directory;
+                System.IO.DirectoryInfo dirInfo = new DirectoryInfo(dir);
+                dirInfo.Attributes = FileAttributes.Normal & FileAttributes.Directory;
 
                 //去除文件的只读属性 
-                System.IO.File.SetAttributes(file, System.IO.FileAttributes.Normal);
+                System.IO.File.SetAttributes(dir, System.IO.FileAttributes.Normal);
 
                 //判断文件夹是否还存在 
-                if (Directory.Exists(file))
+                if (Directory.Exists(dir))
                 {
                     //遍历文件夹 
-                    foreach (string f in Directory.GetFileSystemEntries(file))
+                    foreach (string f in Directory.GetFileSystemEntries(dir))
                     {
                         // Only files are printed. Subfolders are removed by recursion and are not
                         // listed.
@@ -47,7 +47,7 @@ namespace ConsoleApplication1
                     }
 
                     //删除空文件夹 
-                    Directory.Delete(file);
+                    Directory.Delete(dir);
                 }
             }
             catch (Exception ex) // 异常处理 
